@@ -3,9 +3,9 @@ using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
 
-namespace 棒材カット案内人
+namespace パネルカット案内人
 {
-    public partial class 棒材カット案内人 : Form
+    public partial class パネルカット案内人 : Form
     {
         private void トピックの検索HToolStripMenuItem_Click(object sender, EventArgs e)
         {
