@@ -66,6 +66,8 @@ namespace パネルカット案内人
 			}
 			// Clears and reuses Alloc_list as page 0, which starts on panel type 0.
 			AC = new AssignCommon(Alloc_list, 0);
+			// Page 0 takes one panel of type 0 from stock, as every later page does.
+			NokoriPanel[0]--;
 			All_Finish = false;
 			timer.Start();
 			// Returns only when the whole tree is searched, All_Finish is set, or cancellation

@@ -16,6 +16,20 @@ namespace パネルカット案内人 {
         internal bool[] 回転 = new bool[RowMax];
         #endregion
 
+        #region 表示レイアウト（印刷も同じ値を使う）
+        /// <summary>
+        /// 画面1ページの大きさ（A4 縦と同じ形）
+        /// </summary>
+        const int GmnWidth = 600;
+        internal int GmnHeight = GmnWidth * 297 / 210;
+        internal int Ycount = 1;
+        internal int Tcount = 1;
+        internal float DScale = 1;
+        internal float MaxPanelHeight;
+        internal float MaxPanelWidth;
+        private float LineDot;
+        #endregion
+
         public パネルカット案内人(string[] args) {
             InitializeComponent();
             comboBox_Kaiten.SelectedIndex = 0;
@@ -269,6 +283,166 @@ namespace パネルカット案内人 {
                 return "";
             }
             return $"数値でない行（{string.Join(", ", bad)} 行目）は貼り付けませんでした。";
+        }
+        #endregion
+
+        #region 計算メニュー
+        private void 自動カットAToolStripMenuItem_Click(object sender, EventArgs e) {
+            string msg = Start_Cut();
+            if (msg != "") {
+                MessageBox.Show(msg, "自動カット", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            List<Panel_AllocD> plan;
+            using (自動カット dlg = new 自動カット()) {
+                if (dlg.ShowDialog(this) != DialogResult.OK) {
+                    return;
+                }
+                plan = dlg.Result;
+            }
+            if (plan.Count == 0) {
+                MessageBox.Show("パネルの枚数が足りないため、割り付けできません。", "自動カット", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            Set_DispData(plan);
+            Set_Layout();
+            Draw_Gmn();
+        }
+
+        /// <summary>
+        /// 画面を取り込んで割付の準備をする
+        /// </summary>
+        /// <returns>割付できない理由（無ければ ""）</returns>
+        internal string Start_Cut() {
+            Get_GmnData();
+            MainD.TotalBuhin = MainD.CutData_list.Sum(d => d.BMen * d.Count);
+            // 全パネルに金額があれば金額で、無ければ面積で比べる
+            MainD.Kakaku = MainD.Panel_list.All(p => p.Money > 0);
+            new SaveFile_Write().Write_file2();
+
+            if (MainD.Panel_list.Count == 0) {
+                return "パネルサイズを入力してください。";
+            }
+            if (MainD.CutData_list.Count == 0) {
+                return "カット寸法を入力してください。";
+            }
+            for (int bid = 0; bid < MainD.CutData_list.Count; bid++) {
+                if (!Enumerable.Range(0, MainD.Panel_list.Count).Any(pid => Utility.Buhin_in_Panel(pid, bid))) {
+                    return $"No.{MainD.CutData_list[bid].ID + 1} の部品はどのパネルにも入りません。";
+                }
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// 割付結果から表示・印刷用のデータを作る
+        /// </summary>
+        internal void Set_DispData(List<Panel_AllocD> plan) {
+            // 同じ並びが続くパネルは1枚にまとめて枚数を数える
+            PanelComparer comparer = new PanelComparer();
+            MainD.Disp_AllocData_list = new List<Disp_AllocD>();
+            for (int i = 0; i < plan.Count; i++) {
+                if (i > 0 && comparer.Equals(plan[i - 1], plan[i])) {
+                    MainD.Disp_AllocData_list.Last().Cnt++;
+                    continue;
+                }
+                MainD.Disp_AllocData_list.Add(new Disp_AllocD { AllocData_list = plan[i].AllocData_list, Pid = plan[i].Pid, Cnt = 1 });
+            }
+
+            // 使用面積（部品もパネルも切りしろ1つ分を含む）
+            MainD.Occupancy = MainD.Disp_AllocData_list.Select(d => {
+                InPanel p = MainD.Panel_list[d.Pid];
+                double all = (double)(p.Height + MainD.Cut_Width) * (p.Width + MainD.Cut_Width);
+                double used = d.AllocData_list.Sum(a => (double)a.Height * a.Width);
+                return used >= all ? 100 : (int)(used * 100 / all);
+            }).ToList();
+
+            // パネルサイズ表
+            int[] cnt = new int[MainD.Panel_list.Count];
+            foreach (Disp_AllocD d in MainD.Disp_AllocData_list) {
+                cnt[d.Pid] += d.Cnt;
+            }
+            List<InPanel> used_p = Enumerable.Range(0, cnt.Length).Where(i => cnt[i] > 0).Select(i => MainD.Panel_list[i]).ToList();
+            int[] used_c = cnt.Where(c => c > 0).ToArray();
+            Digit_align ph = new Digit_align(used_p.Select(p => p.Height).ToArray());
+            Digit_align pw = new Digit_align(used_p.Select(p => p.Width).ToArray());
+            Digit_align pc = new Digit_align(used_c);
+            Digit_align pm = new Digit_align(used_p.Select(p => p.Money).ToArray());
+            MainD.Panel_Title = "パネルサイズ";
+            MainD.Panel_info = used_p.Select((p, i) => $"{ph.Ftext(p.Height)} x {pw.Ftext(p.Width)}  {pc.Ftext(used_c[i])}枚"
+                + (MainD.Kakaku ? $"  {pm.Ctext(p.Money)}円" : "")).ToList();
+
+            // カット寸法表
+            List<InData> cd = MainD.CutData_list;
+            Digit_align no = new Digit_align(cd.Select(d => d.ID + 1).ToArray());
+            Digit_align ch = new Digit_align(cd.Select(d => d.Height).ToArray());
+            Digit_align cw = new Digit_align(cd.Select(d => d.Width).ToArray());
+            Digit_align cc = new Digit_align(cd.Select(d => d.Count).ToArray());
+            Digit_align cm = new Digit_align(cd.Select(d => d.Comment).ToList());
+            MainD.Cutsize_Title = "カット寸法";
+            MainD.Cutsize_info = cd.Select(d => $"{no.Ftext(d.ID + 1)}: {ch.Ftext(d.Height)} x {cw.Ftext(d.Width)}  {cc.Ftext(d.Count)}枚  {cm.Stext(d.Comment, cm.MaxStrLen)}").ToList();
+            MainD.Cutsize_Total = $"合計  {cd.Sum(d => d.Count)}枚";
+        }
+
+        /// <summary>
+        /// 画面1ページ（A4 縦の形）に合わせて表示の倍率と並びを決める
+        /// </summary>
+        internal void Set_Layout() {
+            List<InPanel> used = MainD.Disp_AllocData_list.Select(d => MainD.Panel_list[d.Pid]).ToList();
+            MaxPanelHeight = used.Max(p => p.Height) + MainD.Cut_Width;
+            MaxPanelWidth = used.Max(p => p.Width) + MainD.Cut_Width;
+            Ycount = MaxPanelWidth > MaxPanelHeight ? 1 : 2;
+            DScale = Math.Min(GmnWidth * 0.85f / (Ycount * MaxPanelWidth), GmnHeight * 0.6f / MaxPanelHeight);
+            using (Bitmap bmp = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bmp)) {
+                LineDot = new Draw(g, GmnHeight, GmnWidth).Text_Height("パネルサイズ");
+            }
+            Tcount = Math.Max(1, (int)(GmnHeight * 0.8f / (MaxPanelHeight * DScale + LineDot * 4)));
+        }
+
+        /// <summary>
+        /// カット図を画面に描く
+        /// </summary>
+        private void Draw_Gmn() {
+            float top = GmnHeight * 0.1f;
+            float left = GmnWidth * 0.1f;
+            float ypitch = (GmnWidth - left) / Ycount;
+            float tpitch = MaxPanelHeight * DScale + LineDot * 4;
+            int rows = (MainD.Disp_AllocData_list.Count + Ycount - 1) / Ycount;
+            Bitmap bmp = new Bitmap(GmnWidth, (int)(top + tpitch * rows));
+            using (Graphics g = Graphics.FromImage(bmp)) {
+                Draw d = new Draw(g, bmp.Height, bmp.Width);
+                d.Clear_Gmn();
+                d.Set_scale(DScale);
+                for (int i = 0; i < MainD.Disp_AllocData_list.Count; i++) {
+                    Disp_AllocD dd = MainD.Disp_AllocData_list[i];
+                    InPanel p = MainD.Panel_list[dd.Pid];
+                    float ph = p.Height + MainD.Cut_Width;
+                    float pw = p.Width + MainD.Cut_Width;
+                    d.Set_margin(top + tpitch * (i / Ycount), left + ypitch * (i % Ycount));
+                    d.FillBox(0, 0, ph, pw);
+                    if (MainD.Occupancy[i] == 100) {
+                        d.DrawBox(0, 0, ph, pw);
+                    } else {
+                        d.DrawBoxDot(0, 0, ph, pw);
+                    }
+                    if (dd.Cnt > 1) {
+                        d.DrawOverlapping(dd.Cnt, 0, 0, ph, pw, false);
+                    }
+                    if (MainD.Panel_info.Count > 1) {
+                        d.DrawPanelsize(p.Height, p.Width, MaxPanelWidth);
+                    }
+                    foreach (AllocD a in dd.AllocData_list) {
+                        d.ClearBox(a.X, a.Y, a.Height, a.Width);
+                        d.DrawBox(a.X, a.Y, a.Height, a.Width);
+                        d.DrawSize(a.X, a.Y, a.Height, a.Width, (a.Height - MainD.Cut_Width).ToString(),
+                            (a.Width - MainD.Cut_Width).ToString(), (MainD.CutData_list[a.ID].ID + 1).ToString());
+                    }
+                }
+            }
+            pictureBox_Gmn.Image?.Dispose();
+            pictureBox_Gmn.Image = bmp;
         }
         #endregion
 
