@@ -50,6 +50,11 @@ namespace パネルカット案内人 {
         /// </summary>
         internal void Get_GmnData() {
             MainD.Title = textBox_Title.Text;
+            MainD.Footer_Text = textBox_Footer.Text;
+            MainD.Right_shift = 右から配置ToolStripMenuItem.Checked;
+            MainD.Double_Line = 寸法表を2列ToolStripMenuItem.Checked;
+            MainD.Header_type = 日付を印刷ToolStripMenuItem.Checked ? 1 : 0;
+            MainD.Cut_Price2 = 合計を印刷ToolStripMenuItem.Checked;
             // InPanel, InData の面積は切りしろを読むので先に設定する
             MainD.Cut_Width = ToFloat(textBox_CutWidth.Text);
             int mode = comboBox_Kaiten.SelectedIndex;
@@ -308,6 +313,7 @@ namespace パネルカット案内人 {
             Set_DispData(plan);
             Set_Layout();
             Draw_Gmn();
+            印刷PToolStripMenuItem.Enabled = true;
         }
 
         /// <summary>
@@ -472,6 +478,25 @@ namespace パネルカット案内人 {
         private void 名前を付けて保存AToolStripMenuItem_Click(object sender, EventArgs e) {
             Get_GmnData();
             new SaveFile_Write().Write_file();
+        }
+
+        private void 印刷PToolStripMenuItem_Click(object sender, EventArgs e) {
+            Make_Print().Print_Result();
+        }
+
+        /// <summary>
+        /// 画面を取り込み、画面の表示レイアウトで印刷を用意する（印刷ごとに新しく作る）
+        /// </summary>
+        internal Print_Document Make_Print() {
+            Get_GmnData();
+            return new Print_Document {
+                Ycount = Ycount,
+                Tcount = Tcount,
+                DScale = DScale,
+                GmnHeight = GmnHeight,
+                MaxPanelHeight = MaxPanelHeight,
+                MaxPanelWidth = MaxPanelWidth,
+            };
         }
         #endregion
     }
