@@ -61,6 +61,19 @@ namespace パネルカット案内人.Tests {
             }
         }
 
+        [Fact]
+        public void AutoCut_LeavesOutPanelsThatNoPartIsCutFrom() {
+            // The 400 x 500 part fits only the larger panel, so the search passes empty smaller ones.
+            using (var f = Form(new[] { "300,1100,0,0", "700,1400,0,0" }, "197,97,1,0", "297,397,3,1", "397,497,1,0")) {
+                Assert.Equal("", f.Start_Cut());
+                using (var dlg = new 自動カット()) {
+                    dlg.ShowDialog();
+                    Assert.Equal(new[] { 0, 0, 1 }, dlg.Result.Select(p => p.Pid));
+                    Assert.DoesNotContain(dlg.Result, p => p.AllocData_list.Count == 0);
+                }
+            }
+        }
+
         static Panel_AllocD Page(int pid, params AllocD[] a) => new Panel_AllocD { Pid = pid, AllocData_list = a.ToList() };
 
         [Fact]

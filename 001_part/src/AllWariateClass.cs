@@ -188,8 +188,11 @@ namespace パネルカット案内人
 					page += copies;
 				if (Wariate_End())
 				{
-					if (Good_Result(Good_Alloc_list, AC.All_Alloc_list) > 0)
-						Good_Alloc_list = DeepCopyPanelAllocDataList(AC.All_Alloc_list);
+					// A page that none of the remaining parts fitted stays empty. It is no panel to
+					// cut, so it is left out of the plan and its cost.
+					List<Panel_AllocD> plan = AC.All_Alloc_list.FindAll(p => p.AllocData_list.Count > 0);
+					if (Good_Result(Good_Alloc_list, plan) > 0)
+						Good_Alloc_list = DeepCopyPanelAllocDataList(plan);
 					if (MoreGood())
 						Page_Finish = true;
 					else
