@@ -154,7 +154,7 @@ namespace パネルカット案内人
 						// branches see the same remaining stock.
 						BhnList.Buhinsu[i]--;
 						NokoriBuhin[cid]++;
-						if (All_Finish)
+						if (All_Finish || BgWorker.CancellationPending)
 							return;
 						if (Page_Finish)
 							return;
