@@ -103,7 +103,7 @@ namespace パネルカット案内人
         {
             Rectangle rect = ShiftPos(fx, fy, height, width);
 
-            HatchBrush brsh = new HatchBrush(HatchStyle.LightDownwardDiagonal, Color.Black, Color.White);
+            using HatchBrush brsh = new HatchBrush(HatchStyle.LightDownwardDiagonal, Color.Black, Color.White);
             g.FillRectangle(brsh, rect);
         }
 
@@ -112,7 +112,7 @@ namespace パネルカット案内人
             Rectangle rect = ShiftPos(fx, fy, height, width);
 
             //外枠を白で塗りつぶす（枠も消える）
-            SolidBrush sb = new SolidBrush(SystemColors.Window);
+            using SolidBrush sb = new SolidBrush(SystemColors.Window);
             g.FillRectangle(sb, rect);
 
         }
@@ -222,7 +222,7 @@ namespace パネルカット案内人
             {
                 ifsz--;
                 if (ifsz == 1) break;
-                itaFont = new Font(fontname, ifsz);
+                itaFont = new Font(fontname, ifsz, FontStyle.Italic);
                 sifont = g.MeasureString(itxt, itaFont);
 
             }
@@ -272,7 +272,7 @@ namespace パネルカット案内人
                 sfont = g.MeasureString(txt, Font);
                 fsize--;
             }
-            while (mxwidth < sfont.Width);
+            while (mxwidth < sfont.Width && fsize > 0);
 
             g.DrawString(txt, Font, Brushes.Black, Left + 5, Top - 22);
 
@@ -378,7 +378,7 @@ namespace パネルカット案内人
         public void Clear_Gmn()
         {
             // SystemColors.Window is used so the cleared area matches the on-screen background.
-            SolidBrush sb = new SolidBrush(SystemColors.Window);    //外枠を白で塗りつぶす（枠も消える）
+            using SolidBrush sb = new SolidBrush(SystemColors.Window);    //外枠を白で塗りつぶす（枠も消える）
             g.FillRectangle(sb, 0, 0, Paper_Width, Paper_Height);
         }
 
