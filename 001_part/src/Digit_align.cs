@@ -136,11 +136,11 @@ namespace パネルカット案内人
         public string Ftext(float num)
         {
             string results;
-            int jnum = (int)System.Math.Floor(num); ;
-            string inum = jnum.ToString().PadLeft(overDec, ' '); // 右揃え
+            int jnum = (int)System.Math.Truncate(num); ;
+            string inum = (num < 0 && jnum == 0 ? "-0" : jnum.ToString()).PadLeft(overDec, ' '); // 右揃え
             if (underDec == 0) { return inum; }
 
-            decimal dec = (decimal)num - (decimal)jnum;
+            decimal dec = System.Math.Abs((decimal)num - (decimal)jnum);
             // A whole value gets underDec+1 spaces in place of ".dd", so its digits line up with
             // the rows that have fractions.
             if (dec == (decimal)0)
@@ -174,16 +174,16 @@ namespace パネルカット案内人
         public string Ctext(float num)
         {
             string results;
-            int jnum = (int)System.Math.Floor(num);
+            int jnum = (int)System.Math.Truncate(num);
 
             // N0 inserts one separator per three digits. For example, overDec 7 gives 7 + 2 = 9
             // for "1,234,567".
             int len1 = overDec + (overDec - 1) / 3;
 
-            string inum = jnum.ToString("N0").PadLeft(len1, ' '); // 右揃え
+            string inum = (num < 0 && jnum == 0 ? "-0" : jnum.ToString("N0")).PadLeft(len1, ' '); // 右揃え
             if (underDec == 0) { return inum; }
 
-            decimal dec = (decimal)num - (decimal)jnum;
+            decimal dec = System.Math.Abs((decimal)num - (decimal)jnum);
             if (dec == (decimal)0)
             {
                 string nufil = new string(' ', underDec + 1);
