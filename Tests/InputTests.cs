@@ -90,6 +90,10 @@ namespace パネルカット案内人.Tests {
                 string msg = f.Paste_Rows();
                 Assert.Contains("2", msg);
                 Assert.Equal(new[] { "5\t6\t7\t扉\t1", "8\t9\t2\t棚\t0", "0\t0\t0\t\t0" }, new[] { Row(f, 3), Row(f, 4), Row(f, 5) });
+
+                // Copied empty text is one empty row, which is no number.
+                Clipboard.SetDataObject(new DataObject(DataFormats.UnicodeText, ""));
+                Assert.Contains("1", f.Paste_Rows());
             }
         }
     }

@@ -109,7 +109,7 @@ namespace パネルカット案内人
 
             // A trailing line break leaves one empty last element, which is dropped so it is not
             // added as a row.
-            if (splited_str[splited_str.Length - 1] == "")
+            if (splited_str.Length > 1 && splited_str[splited_str.Length - 1] == "")
                 Array.Resize(ref splited_str, splited_str.Length - 1);
 
             list.AddRange(splited_str);
