@@ -50,6 +50,19 @@ namespace パネルカット案内人.Tests {
                 Assert.Single(MainD.Cutsize_info.Select(l => l.IndexOf('枚')).Distinct());
                 Assert.Contains("15枚", MainD.Cutsize_Total);
             }
+            // Negative values keep their integer part and sign.
+            var neg = new Digit_align(new[] { -2.5f, -0.5f, 1234f });
+            Assert.Equal(new[] { "  -2.5", "  -0.5", "1234  " }, new[] { neg.Ftext(-2.5f), neg.Ftext(-0.5f), neg.Ftext(1234f) });
+            Assert.Equal(new[] { "   -2.5", "   -0.5", "1,234  " }, new[] { neg.Ctext(-2.5f), neg.Ctext(-0.5f), neg.Ctext(1234f) });
+        }
+
+        [Fact]
+        public void PanelSize_TooWideForItsFrame_StillDraws() {
+            using (var bmp = new System.Drawing.Bitmap(100, 100))
+            using (var g = System.Drawing.Graphics.FromImage(bmp)) {
+                // The scale is not set, so no font size fits the label.
+                new Draw(g, 100, 100).DrawPanelsize(910, 1820, 1820);
+            }
         }
 
         [Fact]
