@@ -1,5 +1,4 @@
 using System.Drawing.Drawing2D;
-using System.Xml.Linq;
 
 namespace パネルカット案内人
 {

@@ -1,11 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using System.IO.Compression;
-using System.Net.Http;
-using Microsoft.VisualBasic;
-using System.Net.Mail;
-using Microsoft.VisualBasic.FileIO;
 
 
 namespace パネルカット案内人
