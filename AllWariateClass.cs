@@ -42,7 +42,7 @@ namespace パネルカット案内人
 			Array.Copy(Parent.Mlist,t,MainD.CutData_list.Count);
 			
 			timer=new System.Timers.Timer(1000);
-			timer.Elapsed+=OnTimedEvent2;
+			timer.Elapsed+=OnTimedEvent;
 			// Seconds left before the search stops. The timer takes one off each second, so the
 			// default stops after about 5 seconds.
 			TimeCount=5;//(秒)
@@ -180,7 +180,7 @@ namespace パネルカット案内人
 				if (cut == -1)
 					return;
 				AC.Set_CutCount(page, cut);
-				int[] used = Get_UsedPanel(AC, page);
+				int[] used = Get_UsedBuhin(AC, page);
 				// SamePageCopy may append copies of this page and take their parts out of stock.
 				// page moves past them, and SamePageRestore undoes them at the end.
 				int copies = SamePageCopy(AC, page, used);
@@ -307,7 +307,7 @@ namespace パネルカット案内人
 		/// <summary>
 		/// 板で使われた部品数
 		/// </summary>
-		private int[] Get_UsedPanel(AssignCommon AC, int page)
+		private int[] Get_UsedBuhin(AssignCommon AC, int page)
 		{
 			List<AllocD> AD_list = AC.All_Alloc_list[page].AllocData_list;
 			int[] used = new int[MainD.CutData_list.Count];
@@ -376,7 +376,7 @@ namespace パネルカット案内人
 		/// Runs on a timer thread once a second. It reports the seconds left and sets All_Finish
 		/// when the count reaches 0, and the recursion checks that flag.
 		/// </summary>
-		private void OnTimedEvent2(object source, System.Timers.ElapsedEventArgs e)
+		private void OnTimedEvent(object source, System.Timers.ElapsedEventArgs e)
 		{
 			if (TimeCount > 0)
 				BgWorker.ReportProgress(TimeCount, "Work3");

@@ -119,42 +119,42 @@ namespace パネルカット案内人
         //同一面積上に同一パネルASSIGNを敷き詰める
         protected int SamePageCopy(AssignCommon AC, int page, int[] usedB)
         {
-            int i = 0;
-            bool FLG = true;
+            int copies = 0;
+            bool enough = true;
             // The panel type comes from the original page once; every copy uses the same stock
             // type.
-            int ii = AC.All_Alloc_list[page].Pid;
-            while (FLG)
+            int pid = AC.All_Alloc_list[page].Pid;
+            while (enough)
             {
                 //部品が足りない場合
-                for (int i2 = 0; i2 < usedB.Length; i2++)
+                for (int i = 0; i < usedB.Length; i++)
                 {
-                    if (NokoriBuhin[i2] < usedB[i2])
+                    if (NokoriBuhin[i] < usedB[i])
                     {
-                        FLG = false;
+                        enough = false;
                     }
                 }
                 //パネルが足りない場合    
-                if (NokoriPanel[ii] == 0)
+                if (NokoriPanel[pid] == 0)
                 {
-                    FLG = false;
+                    enough = false;
                 }
 
-                if (FLG)
+                if (enough)
                 {
                     //部品とパネルを指定数消費してコピーする
                     AC.CopyPage(page);
-                    for (int i2 = 0; i2 < usedB.Length; i2++)
+                    for (int i = 0; i < usedB.Length; i++)
                     {
-                        NokoriBuhin[i2] -= usedB[i2];
+                        NokoriBuhin[i] -= usedB[i];
                     }
-                    NokoriPanel[ii]--;
-                    i++;
+                    NokoriPanel[pid]--;
+                    copies++;
                     //次を指定
                     page++;
                 }
             }
-            return i;
+            return copies;
         }
 
         //割付終了
@@ -178,8 +178,7 @@ namespace パネルカット案内人
             int[] TP = new int[MainD.Panel_list.Count];
             foreach (Panel_AllocD item in alloc_list)
             {
-                int i = item.Pid;
-                TP[i]++;
+                TP[item.Pid]++;
             }
 
             return TP;
@@ -219,22 +218,22 @@ namespace パネルカット案内人
                 return 1;
             }
             // When cost or area ties exactly, the plan with fewer total cuts wins.
-            int Gousa1, Gousa2;
-            Gousa1 = 0;
-            Gousa2 = 0;
+            int Cuts1, Cuts2;
+            Cuts1 = 0;
+            Cuts2 = 0;
             foreach (Panel_AllocD pad in result1)
             {
-                Gousa1 += pad.Cut;
+                Cuts1 += pad.Cut;
             }
             foreach (Panel_AllocD pad in result2)
             {
-                Gousa2 += pad.Cut;
+                Cuts2 += pad.Cut;
             }
-            if (Gousa1 < Gousa2)
+            if (Cuts1 < Cuts2)
             {
                 return -1;
             }
-            if (Gousa1 > Gousa2)
+            if (Cuts1 > Cuts2)
             {
                 return 1;
             }
@@ -264,11 +263,11 @@ namespace パネルカット案内人
         {
             if (BS == 1)
             {
-                int page_2 = 0;
+                int planned = 0;
                 for (int i = 0; i < PanelPlan.Length; i++)
                 {
-                    page_2 += PanelPlan[i];
-                    if (page + 1 <= page_2)
+                    planned += PanelPlan[i];
+                    if (page + 1 <= planned)
                     {
                         return i;
                     }
@@ -276,11 +275,11 @@ namespace パネルカット案内人
             }
             else
             {
-                int page_2 = 0;
+                int planned = 0;
                 for (int i = PanelPlan.Length - 1; i >= 0; i--)
                 {
-                    page_2 += PanelPlan[i];
-                    if (page + 1 <= page_2)
+                    planned += PanelPlan[i];
+                    if (page + 1 <= planned)
                     {
                         return i;
                     }
@@ -341,28 +340,27 @@ namespace パネルカット案内人
             {
                 //アサインページはクリアしておく
                 AC.All_Clear();
-                List<int> reorderd = result[j];
+                List<int> reordered = result[j];
                 bool allPlaced = true;
 
                 //仮アサインのための処理を実行
                 //用意したリストを変更して、部品割付を行う
-                for (int i = 0; i < reorderd.Count; i++)
+                for (int i = 0; i < reordered.Count; i++)
                 {
-                    int bid;
-                    bid = reorderd[i];
+                    int bid = reordered[i];
                     // Every part must land on page 0; a single failed placement drops the whole
                     // ordering.
-                    int ee = AC.FreePos(0, bid, -1);
+                    int fid = AC.FreePos(0, bid, -1);
 
                     //0ページに置かれなかったらループを終わる
-                    if (ee < 0)
+                    if (fid < 0)
                     {
                         allPlaced = false;
                         break;
                     }
                     //回転は提案に合わせて加える
-                    bool YORN2 = SuggestTY(AC, 0, ee, bid);
-                    AC.Add_Data(0, ee, bid, YORN2);
+                    bool ty = SuggestTY(AC, 0, fid, bid);
+                    AC.Add_Data(0, fid, bid, ty);
 
                     //未使用リストを再生成する
                     AC.Make_FreeList(0, 1);
@@ -375,11 +373,11 @@ namespace パネルカット案内人
                 }
 
                 //カット長計算
-                int possible_2 = AC.CutPossible(0);
-                if (possible_2 != -1)
+                int cut = AC.CutPossible(0);
+                if (cut != -1)
                 {
                     //カット数を設定
-                    AC.Set_CutCount(0, possible_2);
+                    AC.Set_CutCount(0, cut);
 
                     // 割り当てを使うためにセットして終了
                     Wbuhin.Narabi = AC.All_Alloc_list[0];
@@ -441,9 +439,9 @@ namespace パネルカット案内人
         {
             if (path.Count == nums.Count)
             {
-                List<int> test = new List<int>(path);
-                test.AddRange(numB);
-                result.Add(new List<int>(test));
+                List<int> ordering = new List<int>(path);
+                ordering.AddRange(numB);
+                result.Add(ordering);
                 return;
             }
 

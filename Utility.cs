@@ -92,7 +92,7 @@ namespace パネルカット案内人
             array[index] = false;
         }
 
-        internal static int GetClickBord(List<string> list)
+        internal static int GetClipboard(List<string> list)
         {
             if (!(Clipboard.ContainsText()))
                 return 0;

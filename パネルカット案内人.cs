@@ -253,7 +253,7 @@ namespace パネルカット案内人 {
         /// <returns>数値でない行の知らせ（無ければ ""）</returns>
         internal string Paste_Rows() {
             List<string> rows = new List<string>();
-            int cols = Utility.GetClickBord(rows);
+            int cols = Utility.GetClipboard(rows);
             int r = Sel_Row();
             if (r < 0) {
                 r = First_Empty();
