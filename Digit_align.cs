@@ -136,7 +136,7 @@ namespace パネルカット案内人
         public string Ftext(float num)
         {
             string results;
-            int jnum = (int)System.Math.Truncate(num); ;
+            int jnum = (int)System.Math.Truncate(num);
             string inum = (num < 0 && jnum == 0 ? "-0" : jnum.ToString()).PadLeft(overDec, ' '); // 右揃え
             if (underDec == 0) { return inum; }
 

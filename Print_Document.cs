@@ -8,11 +8,11 @@ namespace パネルカット案内人 {
 
         #region 変数定義
         /// <summary>
-        /// 縦方向のパネルの搭数
+        /// 横方向のパネルの搭数
         /// </summary>
         internal int Ycount;
         /// <summary>
-        /// 横方向のパネルの搭数
+        /// 縦方向のパネルの搭数
         /// </summary>
         internal int Tcount;
         /// <summary>
@@ -47,17 +47,17 @@ namespace パネルカット案内人 {
         float LeftMargin;
         // 上マージン
         float TopMargin;
-        // 縦方向のパネル表示ピッチ
-        float Ypitch;
         // 横方向のパネル表示ピッチ
+        float Ypitch;
+        // 縦方向のパネル表示ピッチ
         float Tpitch;
         // 上下のパネル間のギャップ
         float VGap;
         // 文字の高さ
         float LineDot;
-        // 寸法表の描画領域の大きさ
+        // 寸法表の描画領域の大きさ（1列）
         float SizeArea1;
-        // 寸法表の描画領域の大きさ
+        // 寸法表の描画領域の大きさ（寸法表を2列の時）
         float SizeArea2;
         // 寸法表の表示用に使用する
         int NextCutsizeID;
@@ -137,7 +137,7 @@ namespace パネルカット案内人 {
             }
 
             // The 20 taken off each paper dimension keeps drawing clear of the paper edge.
-            d = new Draw(e.Graphics!, PaperHeight - 20, PaperWidth - 20);
+            d = new Draw(e.Graphics, PaperHeight - 20, PaperWidth - 20);
             d.Set_scale(PScale);
 
             int Dcount = MainD.Panel_info.Count;

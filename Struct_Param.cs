@@ -31,7 +31,7 @@ namespace パネルカット案内人
             Count = count;
             Comment = comment;
             // Only 1 maps to true; every other value gives false.
-            KTY = kty == 1 ? true : false;
+            KTY = kty == 1;
         }
 
     }
